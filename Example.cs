@@ -20,7 +20,6 @@ public static class Example {
 		var die = enemy.AddComponent<EnemyDie>();
 		die.deadBody = deadBody;
 		die.death = new AudioClip { name = "zombieDeath" };
-		enemy.AddComponent<AudioSource>();
 		return enemy;
 	}
 

@@ -94,6 +94,8 @@ namespace UnityEngine {
 		public AudioClip clip;
 		public void Play() => PlayOneShot(clip);
 		public void PlayOneShot(AudioClip clip) => Console.WriteLine(gameObject.name + " plays " + clip?.name);
+		// Plays the clip from a new object, which outlives the caller.
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) => new GameObject("One shot audio").AddComponent<AudioSource>().PlayOneShot(clip);
 	}
 
 	public class Animation : Component {

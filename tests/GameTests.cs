@@ -36,7 +36,7 @@ public class GameTests {
 		Assert.Equal(0, manager.kills);
 		Assert.Same(enemy, GameObject.Find("Zombie"));
 
-		Assert.Equal(new[] { "Zombie plays zombieDeath", "Dead Body Name: DeadZombie(Clone)" }, Output(() => enemy.SendMessage("ApplyDamage", 30)));
+		Assert.Equal(new[] { "One shot audio plays zombieDeath", "Dead Body Name: DeadZombie(Clone)" }, Output(() => enemy.SendMessage("ApplyDamage", 30)));
 		Assert.Equal(1, manager.kills);
 		Assert.Null(GameObject.Find("Zombie"));
 		Assert.Equal(new Vector3(1, 0, 2), GameObject.Find("DeadZombie(Clone)").transform.position);
@@ -66,13 +66,13 @@ public class GameTests {
 	[Fact]
 	public void RadarDrawsItsBackgroundAndABlipPerEnemyTurnedWithThePlayer(){
 		var radar = RadarScene(90, new Vector3(0, 0, 100), new Vector3(100, 0, 0));
-		Assert.Equal(new[] { "120", "radarBG 104 22.5 288 288", "blip 198 144 40 40", "blipChasing 228 114 40 40" }, Output(() => radar.SendMessage("OnGUI")));
+		Assert.Equal(new[] { "120", "radarBG 0 792 288 288", "blip 94 916 40 40", "blipChasing 124 886 40 40" }, Output(() => radar.SendMessage("OnGUI")));
 	}
 
 	[Fact]
 	public void RadarLeavesOutFarEnemiesAndDrawsNothingUnlessTimeRunsAtNormalSpeed(){
 		var radar = RadarScene(0, new Vector3(0, 0, 500));
-		Assert.Equal(new[] { "120", "radarBG 104 22.5 288 288" }, Output(() => radar.SendMessage("OnGUI")));
+		Assert.Equal(new[] { "120", "radarBG 0 792 288 288" }, Output(() => radar.SendMessage("OnGUI")));
 		Time.timeScale = 0.5f;
 		Assert.Empty(Output(() => radar.SendMessage("OnGUI")));
 	}

@@ -16,7 +16,7 @@ public class EnemyDie : MonoBehaviour {
 	public void Update () {}
 
 	/// <summary>
-	/// Any hit leaving health at or under zero reports one kill to the object named GameManager,
+	/// The hit that takes health to or under zero reports one kill to the object named GameManager,
 	/// which must exist.
 	/// </summary>
 	public void ApplyDamage ( int damage  ){			//when "rockets" hit the enemy we take some of the health from the enemy
@@ -24,11 +24,10 @@ public class EnemyDie : MonoBehaviour {
 		health -= damage;								//take some of the health
 		
 		
-		if(health <= 0){								//count if our enemy is dead zombi :)
+		if(health <= 0 && health + damage > 0){								//count if our enemy is dead zombi :)
 			GameObject.Find("GameManager").SendMessage("EnemyCount",1);
 		
-			// This object needs an AudioSource.
-			GetComponent<AudioSource>().PlayOneShot(death);//play zombi death sound
+			AudioSource.PlayClipAtPoint(death,transform.position);//play zombi death sound
 			Instantiate(deadBody,gameObject.transform.position,gameObject.transform.localRotation);	//instantiate the dead zombi
 			Destroy(gameObject);						//destroy alive zombi ;)
 		}

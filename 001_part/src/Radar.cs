@@ -45,8 +45,8 @@ public class Radar : MonoBehaviour {
 			print(0.0625f*Screen.width);
 			GUI.DrawTexture(
 				new Rect(
-					mapWidth/2 - 0.0208333333f*Screen.width, 
-					0.0208333333f*Screen.height,
+					mapCenter.x - mapWidth/2, 
+					mapCenter.y - mapHeight/2,
 					mapWidth, 
 					mapHeight
 				)
@@ -92,8 +92,8 @@ public class Radar : MonoBehaviour {
 			
 			GUI.DrawTexture(
 			new Rect(
-			mapWidth + cosTemp - 0.0208333333f*Screen.width -0.0104166666f*Screen.width, 
-			mapHeight/2 + sinTemp , 
+			mapCenter.x + cosTemp -0.0104166666f*Screen.width, 
+			mapCenter.y + sinTemp -0.0104166666f*Screen.width, 
 			0.0208333333f*Screen.width, 
 			0.0208333333f*Screen.width
 			)
