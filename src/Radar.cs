@@ -39,9 +39,6 @@ public class Radar : MonoBehaviour {
 			// An object tagged Player must exist each time the GUI is drawn.
 			centerObject = GameObject.FindGameObjectWithTag("Player").transform;
 			
-			var centerObjPosx = centerObject.transform.position.x * mapScale;
-			var centerObjPosz = centerObject.transform.position.z * mapScale;
-
 			print(0.0625f*Screen.width);
 			GUI.DrawTexture(
 				new Rect(
@@ -106,8 +103,6 @@ public class Radar : MonoBehaviour {
 		GameObject[] enemyArray;
 		enemyArray = GameObject.FindGameObjectsWithTag(enemyTag);
 		
-		float minDistance = Mathf.Infinity;
-		Vector3 position = transform.position;
 		Texture blipTemp;
 		
 		foreach(GameObject go in enemyArray){
