@@ -53,7 +53,7 @@ public class Radar : MonoBehaviour {
 	}
 	
 	
-	public void drawBlip(GameObject go, object aTexture){
+	public void drawBlip(GameObject go, Texture aTexture){
 	
 		// vector from me to target
 		var self  = centerObject.position;
@@ -61,16 +61,16 @@ public class Radar : MonoBehaviour {
 		
 		#region vector calculations
 		
-		var sourcePos = Vector3.Distance(self,target);
+		var distance = Vector3.Distance(self,target);
 		var vectorX = self.x - target.x;
 		var vectorZ = self.z - target.z;
 
 		// Subtracting the player's yaw turns the radar with the player, so blips stay relative to
 		// the player's facing.
-		var anglev2 = Mathf.Atan2(vectorX,vectorZ) * Mathf.Rad2Deg -270-centerObject.eulerAngles.y;
+		var angle = Mathf.Atan2(vectorX,vectorZ) * Mathf.Rad2Deg -270-centerObject.eulerAngles.y;
 
-		float cosTemp = sourcePos * Mathf.Cos(anglev2 * Mathf.Deg2Rad);
-		float sinTemp = sourcePos * Mathf.Sin(anglev2 * Mathf.Deg2Rad);
+		float cosTemp = distance * Mathf.Cos(angle * Mathf.Deg2Rad);
+		float sinTemp = distance * Mathf.Sin(angle * Mathf.Deg2Rad);
 
 		cosTemp *= mapScale;
 		sinTemp *= mapScale;
@@ -82,7 +82,7 @@ public class Radar : MonoBehaviour {
 
 		// Converts half the radar width back to world units: at 288 pixels and scale 0.3, targets
 		// beyond 480 units are not drawn.
-		if(sourcePos > mapWidth * 0.5f/mapScale){
+		if(distance > mapWidth * 0.5f/mapScale){
 			//here don't draw the blip, the enemy is outside the radar
 		}
 		else{
@@ -94,7 +94,7 @@ public class Radar : MonoBehaviour {
 			0.0208333333f*Screen.width, 
 			0.0208333333f*Screen.width
 			)
-			, (Texture)aTexture);
+			, aTexture);
 		}
 	}
 	
